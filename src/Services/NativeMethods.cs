@@ -1,0 +1,12 @@
+using System.Windows;
+
+namespace VelbeVo.Services
+{
+    internal static class NativeMethods
+    {
+        public static void ErroMessageShow(string text, string title)
+        {
+            MessageBox.Show(text, title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using Microsoft.EntityFrameworkCore;
+using Newtonsoft.Json;
+using VelbeVo.Data;
+using System.Linq;
+using System.IO;
+using System;
+using System.Windows;
+
+namespace VelbeVo.Utils;
+public partial class LogsPage : Window
+{
+    public LogsPage()
+    {
+        InitializeComponent();
+
+        this.dataGrid.ItemsSource = new SQLiteDBContext().Loger.AsNoTracking().OrderByDescending(o => o.Id).Take(300).ToList();
+    }
+
+    private void OnExport_Click(object sender, RoutedEventArgs e)
+    {
+        File.WriteAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "LanleRa_LOG.json"),
+            JsonConvert.SerializeObject(dataGrid.ItemsSource));
+
+        System.Windows.MessageBox.Show("ფაილი არის შენახული DESKTOP-ზე", "შენახულია", MessageBoxButton.OK,MessageBoxImage.Information);
+    }
+}
