@@ -24,8 +24,9 @@ namespace VelbeVo.Services
                         tcpClient.Close();
                         return false;
                     }
+                    bool connected = tcpClient.Connected;
                     tcpClient.Close();
-                    return true;
+                    return connected;
                 });
             }
         }
