@@ -23,6 +23,7 @@ using VelbeVo.Utils;
 using System.Text;
 using System.Reflection;
 using VelbeVo.Utils.Helpers;
+using Button = System.Windows.Controls.Button;
 
 namespace VelbeVo
 {

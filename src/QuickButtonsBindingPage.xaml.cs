@@ -17,6 +17,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using Button = System.Windows.Controls.Button;
+using Group = DIGISM.Models.Group;
 
 namespace VelbeVo
 {

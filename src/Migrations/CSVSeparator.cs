@@ -17,7 +17,7 @@ namespace VelbeVo.Migrations
                 name: "CSVSeparator",
                 table: "ParseExcelConfiguration",
                 nullable: false,
-                defaultValue: '\0');
+                defaultValue: ',');
 
             migrationBuilder.UpdateData(
                 table: "ParseExcelConfiguration",

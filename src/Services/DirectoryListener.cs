@@ -12,6 +12,8 @@ using System.Threading.Tasks;
 using System.IO;
 using System.Data;
 using System.Windows;
+using Group = DIGISM.Models.Group;
+using Section = DIGISM.Models.Section;
 
 namespace VelbeVo.Services;
 
