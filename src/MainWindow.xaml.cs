@@ -65,6 +65,7 @@ namespace VelbeVo
 
             string fileLoc = Settings.Default.FilePathKey;
             selectedName.Text = Settings.Default.ShopName;
+            providers.SelectedItem = Settings.Default.SelectedProvider;
 
             if (!string.IsNullOrWhiteSpace(fileLoc))
             {
@@ -159,7 +160,7 @@ namespace VelbeVo
                 stream.CopyTo(fileStream);
             }
 
-            Process.Start(tempPath);
+            Process.Start(new ProcessStartInfo(tempPath) { UseShellExecute = true });
         }
 
         private void OnRefreshClick(object sender, RoutedEventArgs e)
