@@ -121,7 +121,8 @@ public class FileParser(ILogger log)
 
     private static string Field(string[] fields, int column)
     {
-        return column < 1 || column > fields.Length || fields[column - 1].Trim() == "" ? null : fields[column - 1].Trim();
+        var field = column < 1 || column > fields.Length ? "" : fields[column - 1].Trim();
+        return field == "" ? null : field;
     }
 
     private static int Number(string field)
