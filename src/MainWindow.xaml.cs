@@ -70,7 +70,10 @@ namespace VelbeVo
             if (!string.IsNullOrWhiteSpace(fileLoc))
             {
                 SelectedPath.Text = fileLoc;
-                DirectoryListener.StartListener(fileLoc, out _);
+                if (!DirectoryListener.StartListener(fileLoc, out string message))
+                {
+                    System.Windows.MessageBox.Show(message, "ყურადღება", MessageBoxButton.OK, MessageBoxImage.Hand);
+                }
             }
             else
             {
@@ -84,7 +87,8 @@ namespace VelbeVo
 
         public void Refresh()
         {
-            List<Scales> scalesList = new SQLiteDBContext().Scales.ToList();
+            using var context = new SQLiteDBContext();
+            List<Scales> scalesList = context.Scales.ToList();
 
             foreach (Scales item in scalesList)
             {
@@ -151,7 +155,7 @@ namespace VelbeVo
         private void OnHelpClick(object sender, RoutedEventArgs e)
         {
             var assembly = this.GetType().Assembly;
-            var stream = assembly.GetManifestResourceStream("VelbeVo.DigiDescription.pdf");
+            using var stream = assembly.GetManifestResourceStream("VelbeVo.DigiDescription.pdf");
 
             var tempPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Documentation.pdf");
 
@@ -177,7 +181,7 @@ namespace VelbeVo
             if (addPage.ShowDialog() == true)
             {
                 ScalesList.ItemsSource = null;
-                ScalesList.ItemsSource = new SQLiteDBContext().Scales.ToList();
+                using (var context = new SQLiteDBContext()) ScalesList.ItemsSource = context.Scales.ToList();
 
                 Refresh();
             }
@@ -190,11 +194,11 @@ namespace VelbeVo
 
             if (System.Windows.MessageBox.Show($"ნამდვილად გსურთ წაშლა? {item.IP}", "ყურადღება", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
             {
-                SQLiteDBContext context = new SQLiteDBContext();
+                using SQLiteDBContext context = new SQLiteDBContext();
                 context.Remove(item);
                 context.SaveChanges();                
                 ScalesList.ItemsSource = null;
-                ScalesList.ItemsSource = new SQLiteDBContext().Scales.ToList();
+                ScalesList.ItemsSource = context.Scales.ToList();
 
                 Refresh();
             }
@@ -207,7 +211,7 @@ namespace VelbeVo
             if (addPage.ShowDialog() == true)
             {
                 ScalesList.ItemsSource = null;
-                ScalesList.ItemsSource = new SQLiteDBContext().Scales.ToList();
+                using (var context = new SQLiteDBContext()) ScalesList.ItemsSource = context.Scales.ToList();
                 Refresh();
             }
         }
@@ -279,12 +283,12 @@ namespace VelbeVo
         {
             stopWatch.Start();
             TimeSpan ts = stopWatch.Elapsed;
-            if (ts.Seconds > 4)
+            if (ts.TotalSeconds >= 5)
             {
                 _countClicks = 0;
                 stopWatch.Reset();
             }
-            if (ts.Seconds < 5 && _countClicks < 5)
+            if (ts.TotalSeconds < 5 && _countClicks < 5)
             {
                 _countClicks++;
 
@@ -366,7 +370,11 @@ namespace VelbeVo
 
                         foreach (var dictItem in dictForFile)
                         {
-                            _ = new DigiClient().Get(scale.IP, dictItem.Key, out byte[][] bytes);
+                            if (!new DigiClient().Get(scale.IP, dictItem.Key, out byte[][] bytes))
+                            {
+                                System.Windows.MessageBox.Show($"{dictItem.Key} ფაილის წაკითხვა ვერ მოხერხდა, სარეზერვო კოპია არ გაკეთებულა", "შეცდომა", MessageBoxButton.OK, MessageBoxImage.Hand);
+                                return;
+                            }
 
                             foreach (var byteItem in bytes)
                             {
@@ -508,7 +516,8 @@ namespace VelbeVo
                 Settings.Default.Save();
                 selectedName.Text = Settings.Default.ShopName;
 
-                var (available, unavailable) = DirectoryListener.GetMachines(new SQLiteDBContext());
+                using var context = new SQLiteDBContext();
+                var (available, unavailable) = DirectoryListener.GetMachines(context);
 
                 List<Scales> scaleList = available;
 

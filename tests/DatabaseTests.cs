@@ -24,9 +24,7 @@ namespace VelbeVo.Tests
         [Fact]
         public void StartMakesDatabaseThatKeepsTemplatesScalesAndLog()
         {
-            var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            Directory.CreateDirectory(folder);
-            Directory.SetCurrentDirectory(folder);
+            TestHelpers.UseNewWorkingDirectory();
 
             using (var context = SQLiteDBContext.GetContext())
             {

@@ -4,6 +4,10 @@ using DIGISM;
 using DIGISM.Extensions;
 using DIGISM.Models;
 using Newtonsoft.Json;
+using System;
+using VelbeVo.Common;
+using VelbeVo.Data;
+using VelbeVo.Properties;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
@@ -95,6 +99,32 @@ namespace VelbeVo.Tests
             var plu = Assert.Single(new DigiClient().SimplyGet<PLU>(ip));
             Assert.Equal(("00000021", "ხორცი", "1850", "4860021", false, false, "00000006", "5"),
                 (plu.Id, plu.Name1, plu.Price, plu.Barcode, plu.IsSacalo, plu.IsInKg, plu.GroupId, plu.ValidDays));
+        }
+
+        [Fact]
+        public void DigiFileOf6500ProductsIsRefusedAndScaleKeepsItsProducts()
+        {
+            const string ip = "127.0.0.22";
+            using var scale = StartScale(ip);
+            new DigiClient().SimplyAdd(ip, new PLU { Id = "1", Name1 = "პური" });
+            UseNewWorkingDirectory();
+            using (var context = SQLiteDBContext.GetContext())
+                new CommonFunctions(context).SaveScale(ip, "SM-100", "");
+            Settings.Default.SelectedProvider = "DIGI";
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            var path = Path.Combine(folder, "products.dat");
+            File.WriteAllText(path, JsonConvert.SerializeObject(new
+            {
+                Products = Enumerable.Range(1, 6500).Select(i => new { Id = i, Name = "p", Price = 1.0, Barcode = "", Type = 0, PriceBase = 0, ValidDays = 0, GroupId = 0 }),
+                Groups = new object[0],
+                Sections = new object[0],
+                Taras = new object[0],
+            }));
+
+            Assert.True(DirectoryListener.StartListener(folder, out _));
+
+            Assert.Equal("პური", Assert.Single(new DigiClient().SimplyGet<PLU>(ip)).Name1);
+            Assert.True(File.Exists(path));
         }
 
         public static string WriteWorkbook(bool isXls, params object[][] rows)

@@ -8,6 +8,22 @@ using DigiScale;
 using VelbeVo.Extensions;
 using VelbeVo.Models;
 
+// the tests share the working folder, and the connection check's one second wait must not meet a busy thread pool
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace System.Windows
+{
+    // WPF's MessageBox for DirectoryListener, which cannot be shown here: every question is answered yes
+    public enum MessageBoxButton { OK, YesNo }
+    public enum MessageBoxImage { Error, Exclamation, Information }
+    public enum MessageBoxResult { OK, Yes, No }
+
+    public static class MessageBox
+    {
+        public static MessageBoxResult Show(string text, string caption, MessageBoxButton button, MessageBoxImage image) => MessageBoxResult.Yes;
+    }
+}
+
 namespace VelbeVo.Tests
 {
     public class ListLogger : ILogger
@@ -24,6 +40,13 @@ namespace VelbeVo.Tests
             var scale = new ScaleServer(ip);
             scale.Start();
             return scale;
+        }
+
+        // the program keeps PLU.sqlite and LogFiles in its working folder; pooled connections would still reach the old one
+        public static void UseNewWorkingDirectory()
+        {
+            Directory.SetCurrentDirectory(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName);
+            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
         }
 
         public static string TempFile(string extension, string text = "")

@@ -65,6 +65,7 @@ public static class DirectoryListener
         if (watcher != null)
         {
             watcher.Created -= Watcher_Changed;
+            watcher.Dispose();
         }
 
 
@@ -87,7 +88,8 @@ public static class DirectoryListener
 
     private static void Watcher_Changed(object sender, FileSystemEventArgs e)
     {
-        if (e.ChangeType == WatcherChangeTypes.Created)
+        // files copied into LogFiles are not read again when LogFiles lies inside the watched folder
+        if (e.ChangeType == WatcherChangeTypes.Created && !e.FullPath.StartsWith(_path + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
             ProcessPath(e.FullPath);
     }
 
@@ -137,7 +139,7 @@ public static class DirectoryListener
             bool datFile = extension.Equals(".dat", StringComparison.OrdinalIgnoreCase);
             bool txtFile = extension.Equals(".txt", StringComparison.OrdinalIgnoreCase);
 
-            var ctx = new SQLiteDBContext();
+            using var ctx = new SQLiteDBContext();
 
             var bindSettings = ctx.ParseExcelConfiguration.FirstOrDefault(x => x.Provider == selectedProvider);
             var (validMachines, invalidMachines) = GetMachines(ctx);
@@ -162,16 +164,16 @@ public static class DirectoryListener
             if (selectedProvider == "DIGI" && (datFile || txtFile))
             {
                 var sis = parser.ParseSis(fullPath);
+                var plus = sis.GetPlus();
+                if (plus.Count() >= 6500)
+                {
+                    ShowInfoExceedingEntries();
+                    return;
+                }
                 foreach (var machine in validMachines)
                 {
                     var client = new DigiClient(log);
                     client.SimplyClear<PLU>(machine.IP);
-                    var plus = sis.GetPlus();
-                    if (plus.Count() >= 6500)
-                    {
-                        ShowInfoExceedingEntries();
-                        return;
-                    }
                     foreach (var plu in plus)
                     {
                         client.SimplyAdd(machine.IP, plu);

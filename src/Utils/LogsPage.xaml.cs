@@ -13,7 +13,8 @@ public partial class LogsPage : Window
     {
         InitializeComponent();
 
-        this.dataGrid.ItemsSource = new SQLiteDBContext().Loger.AsNoTracking().OrderByDescending(o => o.Id).Take(300).ToList();
+        using var context = new SQLiteDBContext();
+        this.dataGrid.ItemsSource = context.Loger.AsNoTracking().OrderByDescending(o => o.Id).Take(300).ToList();
     }
 
     private void OnExport_Click(object sender, RoutedEventArgs e)
