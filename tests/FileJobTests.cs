@@ -4,7 +4,6 @@ using DIGISM;
 using DIGISM.Extensions;
 using DIGISM.Models;
 using Newtonsoft.Json;
-using System;
 using VelbeVo.Common;
 using VelbeVo.Data;
 using VelbeVo.Properties;
@@ -111,7 +110,7 @@ namespace VelbeVo.Tests
             using (var context = SQLiteDBContext.GetContext())
                 new CommonFunctions(context).SaveScale(ip, "SM-100", "");
             Settings.Default.SelectedProvider = "DIGI";
-            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            var folder = Directory.CreateDirectory("products").FullName;
             var path = Path.Combine(folder, "products.dat");
             File.WriteAllText(path, JsonConvert.SerializeObject(new
             {
