@@ -422,12 +422,12 @@ namespace VelbeVo
 
             if (await ScaleConnection.CheckConnections(scale.IP))
             {
-                var addPage = new OpenFileDialog();
-                addPage.Multiselect = true;
+                var dialog = new OpenFileDialog();
+                dialog.Multiselect = true;
 
-                if (addPage.ShowDialog() == true)
+                if (dialog.ShowDialog() == true)
                 {
-                    foreach (var filePath in addPage.FileNames)
+                    foreach (var filePath in dialog.FileNames)
                     {
                         var strData = File.ReadAllText(filePath);
 
@@ -470,13 +470,13 @@ namespace VelbeVo
 
             if (await ScaleConnection.CheckConnections(scale.IP))
             {
-                var addPage = new ChooseBackupFiles();
-                addPage.singleFileCheckbox.Visibility = Visibility.Hidden;
-                addPage.acceptButton.Content = "წაშლა";
+                var displayFiles = new ChooseBackupFiles();
+                displayFiles.singleFileCheckbox.Visibility = Visibility.Hidden;
+                displayFiles.acceptButton.Content = "წაშლა";
 
-                if (addPage.ShowDialog() == true)
+                if (displayFiles.ShowDialog() == true)
                 {
-                    if (!addPage.Files.Any(o => o.Checked))
+                    if (!displayFiles.Files.Any(o => o.Checked))
                     {
                         System.Windows.MessageBox.Show($"ფაილი არ არის მონიშნული", "შეცდომა", MessageBoxButton.OK, MessageBoxImage.Hand);
                         OnClearClick(sender, e);
@@ -485,7 +485,7 @@ namespace VelbeVo
 
                     Dictionary<DigiFile, List<string>> dictForFile = new Dictionary<DigiFile, List<string>>();
 
-                    foreach (var item in addPage.Files)
+                    foreach (var item in displayFiles.Files)
                     {
                         if (item.Checked)
                         {

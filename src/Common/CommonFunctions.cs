@@ -22,14 +22,14 @@ public class CommonFunctions(SQLiteDBContext context)
         _context.SaveChanges();
     }
 
-    public void SaveScale(string ip, string model, string coments)
+    public void SaveScale(string ip, string model, string comments)
     {
         {
             var scales = new Scales()
             {
                 IP = ip,
                 Model = model,
-                Comments = coments
+                Comments = comments
             };
             _context.Scales.Add(scales);
             _context.SaveChanges();

@@ -32,12 +32,12 @@ internal class DBLogger : ILogger
 
 public static class DirectoryListener
 {
-    private static string _path;
+    private static string _backupFolderPath;
 
     public static bool StartListener(string path, out string message)
     {
         var backupFolderPath = Path.Combine(Directory.GetCurrentDirectory(), "LogFiles");
-        _path = backupFolderPath;
+        _backupFolderPath = backupFolderPath;
 
         if (String.Equals(path, backupFolderPath, StringComparison.OrdinalIgnoreCase))
         {
@@ -89,12 +89,12 @@ public static class DirectoryListener
     private static void Watcher_Changed(object sender, FileSystemEventArgs e)
     {
         // files copied into LogFiles are not read again when LogFiles lies inside the watched folder
-        if (e.ChangeType == WatcherChangeTypes.Created && !e.FullPath.StartsWith(_path + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+        if (e.ChangeType == WatcherChangeTypes.Created && !e.FullPath.StartsWith(_backupFolderPath + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
             ProcessPath(e.FullPath);
     }
 
 
-    public static (List<Scales> machines, List<Scales> not_reached) GetMachines(SQLiteDBContext ctx)
+    public static (List<Scales> reached, List<Scales> notReached) GetMachines(SQLiteDBContext ctx)
     {
         var machines = ctx.Scales.ToList();
 
@@ -275,7 +275,7 @@ public static class DirectoryListener
             }
             if (success)
             {
-                var newName = _path + @"\" + DateTime.Now.ToString("dd_MM_yy_HH_mm_ss_") + Path.GetFileName(fullPath);
+                var newName = _backupFolderPath + @"\" + DateTime.Now.ToString("dd_MM_yy_HH_mm_ss_") + Path.GetFileName(fullPath);
                 System.IO.File.Copy(fullPath, newName);
                 System.IO.File.Delete(fullPath);
 

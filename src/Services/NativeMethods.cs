@@ -4,7 +4,7 @@ namespace VelbeVo.Services
 {
     internal static class NativeMethods
     {
-        public static void ErroMessageShow(string text, string title)
+        public static void ErrorMessageShow(string text, string title)
         {
             MessageBox.Show(text, title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
         }
