@@ -92,29 +92,28 @@ namespace VelbeVo
 
             foreach (Scales item in scalesList)
             {
-                var currentItem = item;
                 ScaleConnection.CheckConnections(item.IP).ContinueWith(s => 
                 { 
-                    currentItem.IsConnected = s.Result;
+                    item.IsConnected = s.Result;
 
                     if (s.Result)
                     {
-                        currentItem.FillColor = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#00C600"));
-                        currentItem.IsVisible = Visibility.Visible;
+                        item.FillColor = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#00C600"));
+                        item.IsVisible = Visibility.Visible;
 
                         if (_IsAdmin)
                         {
-                            currentItem.IsAdmin = Visibility.Visible;
+                            item.IsAdmin = Visibility.Visible;
                         }
                         else
                         {
-                            currentItem.IsAdmin = Visibility.Hidden;
+                            item.IsAdmin = Visibility.Hidden;
                         }
                     }
                     else
                     {
-                        currentItem.FillColor = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#F60000"));
-                        currentItem.IsVisible = Visibility.Hidden;
+                        item.FillColor = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#F60000"));
+                        item.IsVisible = Visibility.Hidden;
                     }
                 },
                 TaskScheduler.FromCurrentSynchronizationContext());
@@ -496,7 +495,7 @@ namespace VelbeVo
                     foreach (var dictItem in dictForFile)
                     {
                         new DigiClient().Clear(scale.IP, dictItem.Key);
-                        System.Windows.MessageBox.Show($"{dictItem.Key.ToString()} წაშლილია", "ყურადღება", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                        System.Windows.MessageBox.Show($"{dictItem.Key} წაშლილია", "ყურადღება", MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     }
                 }
             }
@@ -519,8 +518,6 @@ namespace VelbeVo
                 using var context = new SQLiteDBContext();
                 var (available, unavailable) = DirectoryListener.GetMachines(context);
 
-                List<Scales> scaleList = available;
-
                 var notAvailableList = unavailable.Select(x => x.IP).ToList();
 
                 notAvailableList.Insert(0, $"შემდეგ IP მისამართებზე სასწორებთან დაკავშირება ვერ მოხდა. გსურთ გამოტოვოთ შემდეგი სასწორები ?{Environment.NewLine}");
@@ -531,12 +528,12 @@ namespace VelbeVo
                     return;
                 }
 
-                if (scaleList.Count == 0)
+                if (available.Count == 0)
                 {
                     return;
                 }
 
-                foreach (Scales scales in scaleList)
+                foreach (Scales scales in available)
                 {
                     var digiClient = new DigiClient();
                     digiClient.SimplyClear<ShopName>(scales.IP);

@@ -118,8 +118,6 @@ namespace VelbeVo
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            string selectedIndex = (sender as Button).Content.ToString();
-
             DIGISM.Models.Button? pluKeyboard =
                 buttonContainers.FirstOrDefault(x => x.Button == sender)?.pluKeyboard;
             if (pluKeyboard == null)

@@ -28,9 +28,7 @@ namespace VelbeVo.Extensions
                     }
                     tempValue = item.ToString() + tempValue;
                 }
-                var success = Double.TryParse(tempValue.Replace(',', '.'), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var tmpResult);
-                result = tmpResult;
-                return success;
+                return Double.TryParse(tempValue.Replace(',', '.'), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result);
             }
             catch (Exception)
             {

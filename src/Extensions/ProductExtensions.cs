@@ -8,7 +8,7 @@ namespace VelbeVo.Extensions
     {
         public static DIGISM.Models.PLU GetPLU(this Product product)
         {
-            var pluToSend = new DIGISM.Models.PLU()
+            return new DIGISM.Models.PLU()
             {
                 Id = product.Id.ToString(),
                 IsInKg = product.PriceBase == PriceBase.KG,
@@ -19,8 +19,6 @@ namespace VelbeVo.Extensions
                 ValidDays = product.ValidDays.ToString(),
                 GroupId = product.GroupId.ToString()
             };
-
-            return pluToSend;
         }
     }
 }

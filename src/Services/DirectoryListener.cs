@@ -79,7 +79,7 @@ public static class DirectoryListener
         // Begin watching.
         watcher.EnableRaisingEvents = true;
 
-        message = null!;
+        message = null;
         return true;
     }
 
